@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class btn_ok : MonoBehaviour {
+    public AudioSource click_;
+    public void yes_()
+    {
+        click_.Stop();
+        click_.Play();
+        Application.Quit();
+    }
+
+}
