@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using CodeStage.AntiCheat.ObscuredTypes;
 
 public class anim_mony : MonoBehaviour
 {
@@ -23,8 +24,8 @@ public class anim_mony : MonoBehaviour
     {
         sucsess_.Stop();
         sucsess_.Play();
-        pil =PlayerPrefs.GetInt("pil");
-        PlayerPrefs.SetInt("pil", pil+1);
+        pil =ObscuredPrefs.GetInt("pil");
+        ObscuredPrefs.SetInt("pil", pil+1);
         Instantiate(efecttrue, transform.position, Quaternion.identity);
     }
 

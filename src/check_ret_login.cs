@@ -4,6 +4,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using System;
 using UnityEngine.UI;
+using CodeStage.AntiCheat.ObscuredTypes;
 
 public class check_ret_login : MonoBehaviour
 {
@@ -24,12 +25,12 @@ public class check_ret_login : MonoBehaviour
         }
         name.text = System.Collections.Fa.faConvert(PlayerPrefs.GetString("name"));
         city.text = System.Collections.Fa.faConvert(PlayerPrefs.GetString("city"));
-        coin.text = PlayerPrefs.GetString("coin");
-        if (PlayerPrefs.GetString("gens")=="girl")
+        coin.text = ObscuredPrefs.GetInt("pil").ToString();
+        if (PlayerPrefs.GetString("gens")=="g")
         {
             gens[0].SetActive(true);
         }
-        else if (PlayerPrefs.GetString("gens") == "boy")
+        else if (PlayerPrefs.GetString("gens") == "b")
         {
             gens[1].SetActive(true);
         }

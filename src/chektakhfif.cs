@@ -109,7 +109,7 @@ public class chektakhfif : MonoBehaviour
     void OnApplicationFocus()
     {
 
-        if ((ObscuredPrefs.GetString("maretesh") != "keharetesh")&&(r>1))
+        if ((ObscuredPrefs.GetString("maretesh") != "keharetesh")&&(r>0))
         {
             StartCoroutine(maret(mahsool, numberus, iddevice));
         }
