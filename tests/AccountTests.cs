@@ -269,5 +269,15 @@ public class AccountTests : EngineTest
         Assert.True(!gate.btnpay.activeSelf && gate.btun_b[0].activeSelf && !gate.btun_gh[0].activeSelf);
         t.copycod();
         Assert.Equal(SystemInfo.deviceUniqueIdentifier, GUIUtility.systemCopyBuffer);
+        var send = Add<sendinfopay>();
+        (send.txttkhfif, send.namemahsool, send.lev) = (t.codtakhfif, "bobidowoom", "paypro");
+        var (url, back) = (Application.LastURL, Add<backpay>());
+        send.paybrowser();
+        Assert.Equal(url, Application.LastURL);
+        back.show = Obj();
+        Run(0.02f);
+        back.backtraknesh();
+        Run(0.02f);
+        Assert.Equal(("yes", "paypro"), (backpay.taypepay, Engine.ActiveScene));
     }
 }

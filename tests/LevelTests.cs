@@ -37,12 +37,19 @@ public class LevelTests : EngineTest
         Assert.DoesNotContain(nearObj, Engine.Objects);
         crow.gameObject.SendMessage("OnMouseDown");
         Assert.True(crow.soundsoal[1].isPlaying);
+        var animal = Add<speaking_animals>();
+        (animal.speak, animal.tashvigh, animal.anim, animal.speaking) = (Sound(), Sound(), Add<Animator>(), "speak");
+        Run(0.02f);
+        animal.gameObject.SendMessage("OnMouseDown");
+        Run(0.02f);
+        Assert.Equal("speak", animal.anim.state);
 
         var d = soal.AddComponent<dis_akhar>();
         (d.efectgol, d.tashvigh, d.mane_1) = (Obj("gol", false), Sound(), Obj("mane"));
         var next = Add<lev_next_start>(null, false);
         (next.lev, next.time_) = ("lev1_2", 2);
         soal.AddComponent<destroy_>().lev_next = next.gameObject;
+        var hand = soal.AddComponent<des_angosht>().panel_ = Obj("hand");
         var letters = new[] { Add<alfba_>("a", true, soal), Add<alfba_>("b", true, soal) };
         var (mony, ok) = (Obj("mony", false), Sound());
         for (int i = 0; i < 2; i++)
@@ -64,6 +71,7 @@ public class LevelTests : EngineTest
         Assert.Single(Clones("efect"));
         Assert.DoesNotContain(soal, Engine.Objects);
         Assert.DoesNotContain(d.mane_1, Engine.Objects);
+        Assert.DoesNotContain(hand, Engine.Objects);
         Assert.True(next.gameObject.activeSelf);
         Run(2);
         Assert.Equal("lev1_2", Engine.ActiveScene);
