@@ -11,27 +11,20 @@ namespace CodeStage.AntiCheat.ObscuredTypes
     {
         static string Key(string key) => Convert.ToBase64String(SHA256.HashData(Encoding.UTF8.GetBytes("obscured:" + key)), 0, 12);
 
-        static string Mask(string key, string value)
+        static byte[] Xor(string key, byte[] b)
         {
-            byte[] pad = SHA256.HashData(Encoding.UTF8.GetBytes(key)), b = Encoding.UTF8.GetBytes(value);
+            byte[] pad = SHA256.HashData(Encoding.UTF8.GetBytes(key));
             for (int i = 0; i < b.Length; i++) b[i] ^= pad[i % pad.Length];
-            return Convert.ToBase64String(b);
-        }
-
-        static string Unmask(string key, string value)
-        {
-            byte[] pad = SHA256.HashData(Encoding.UTF8.GetBytes(key)), b = Convert.FromBase64String(value);
-            for (int i = 0; i < b.Length; i++) b[i] ^= pad[i % pad.Length];
-            return Encoding.UTF8.GetString(b);
+            return b;
         }
 
         static string Get(string key)
         {
             string v = PlayerPrefs.GetString(Key(key), null);
-            return v == null ? null : Unmask(key, v);
+            return v == null ? null : Encoding.UTF8.GetString(Xor(key, Convert.FromBase64String(v)));
         }
 
-        static void Set(string key, string value) => PlayerPrefs.SetString(Key(key), Mask(key, value));
+        static void Set(string key, string value) => PlayerPrefs.SetString(Key(key), Convert.ToBase64String(Xor(key, Encoding.UTF8.GetBytes(value))));
 
         public static int GetInt(string key, int defaultValue = 0) => Get(key) is string v ? int.Parse(v) : defaultValue;
         public static float GetFloat(string key, float defaultValue = 0) =>
