@@ -2,6 +2,7 @@ using UnityEngine;
 public class dragdrop_ : MonoBehaviour
 {
     public float distance;
+    public GameObject target;
     public AudioSource sound_drop;
     // Start is called before the first frame update
     void Start()
@@ -19,7 +20,10 @@ public class dragdrop_ : MonoBehaviour
     }
     void OnMouseUp()
     { 
-      
+        if (Vector2.Distance(transform.position, target.transform.position) <= distance)
+        {
+            transform.position = target.transform.position;
+        }
     }
    
     void OnMouseDown()

@@ -41,7 +41,7 @@ public class login_cod : MonoBehaviour
             StartCoroutine(del_nosend());
         }
 
-        if (timer_del.timeint > 0)
+        if (timer_del.timeint > 0 || timer_del.timesec > 0)
         {
             loading.SetActive(true);
             number_ = PlayerPrefs.GetString("number");

@@ -98,16 +98,17 @@ public class AccountTests : EngineTest
     }
 
     [Fact]
-    public void The_code_that_was_sent_opens_the_gender_panel_while_time_is_left()
+    public void The_code_that_was_sent_opens_the_gender_panel_while_time_is_left_even_in_the_last_minute()
     {
         var l = Filled("09120000001");
         var c = Code(l);
         Run(0.1f);
         l.loginuser();
         Run(1.05f);
-        Assert.Equal("2", c.GetComponentsInChildren<timer_del>()[0].time_int.text);
-        Assert.Equal("58", c.GetComponentsInChildren<timer_del>()[0].time_sec.text);
         c.cod.text = server.codes["09120000001"];
+        Run(150);
+        Assert.Equal("0", c.GetComponentsInChildren<timer_del>()[0].time_int.text);
+        Assert.Equal("30", c.GetComponentsInChildren<timer_del>()[0].time_sec.text);
         c.logincod();
         Assert.True(c.select_gens.activeSelf);
     }

@@ -225,26 +225,27 @@ public class LevelTests : EngineTest
     }
 
     [Fact]
-    public void Dragged_piece_follows_the_pointer_and_at_its_target_shows_the_menu()
+    public void Dragged_piece_follows_the_pointer_snaps_to_its_target_when_let_go_near_it_and_shows_the_menu()
     {
         var cam = Add<Camera>();
         cam.gameObject.tag = "MainCamera";
         var piece = Add<dragdrop_>();
-        piece.sound_drop = Sound();
+        (piece.sound_drop, piece.distance, piece.target) = (Sound(), 0.5f, Obj("target"));
         var finish = Add<check_finish>();
-        (finish.point_, finish.menu) = (new[] { piece.gameObject, Obj("target") }, Obj("menu", false));
+        (finish.point_, finish.menu) = (new[] { piece.gameObject, piece.target }, Obj("menu", false));
         finish.point_[1].transform.position = new Vector3(1, -1, 0);
         piece.gameObject.SendMessage("OnMouseDown");
         Assert.True(piece.sound_drop.isPlaying);
-        Input.mousePosition = new Vector3(960 + 108 * 2, 540 + 108, 0);
-        piece.gameObject.SendMessage("OnMouseDrag");
-        Run(0.02f);
-        Assert.True(piece.transform.position == new Vector3(2, 1, 0));
-        Assert.False(finish.menu.activeSelf);
-        Input.mousePosition = new Vector3(960 + 108, 540 - 108, 0);
-        piece.gameObject.SendMessage("OnMouseDrag");
-        Run(0.02f);
-        Assert.True(finish.menu.activeSelf && !piece.gameObject.activeSelf);
+        foreach (var (pointer, lands) in new[] { (new Vector3(960 + 216, 540 + 108, 0), false), (new Vector3(960 + 128, 540 - 98, 0), true) })
+        {
+            Input.mousePosition = pointer;
+            piece.gameObject.SendMessage("OnMouseDrag");
+            Run(0.02f);
+            Assert.False(finish.menu.activeSelf);
+            piece.gameObject.SendMessage("OnMouseUp");
+            Run(0.02f);
+            Assert.True(lands ? finish.menu.activeSelf && !piece.gameObject.activeSelf : piece.transform.position == new Vector3(2, 1, 0) && !finish.menu.activeSelf);
+        }
     }
 
     [Fact]
