@@ -67,6 +67,7 @@ static class Program
     static void BuildLogin()
     {
         var loading = Obj("loading", null, false);
+        loading.AddComponent<animload>().timedis = 1;
         var nosend = Obj("nosend", null, false);
         var nos = Obj("error: not sent", null, false);
         var nonet = Obj("error: no internet", null, false);
@@ -135,11 +136,21 @@ static class Program
             Console.WriteLine("> login as " + string.Join(" ", args.Take(3)));
             form.loginuser();
             Play(1);
+            if (!codeForm.gameObject.activeInHierarchy)
+            {
+                Console.WriteLine("(the code panel did not open: the player is left at the login form)");
+                return;
+            }
             Console.Write("SMS code: ");
             codeForm.cod.text = Console.ReadLine()?.Trim() ?? "";
             Console.WriteLine("> enter the code");
             codeForm.logincod();
             Play(1);
+            if (!genders[0].gameObject.activeInHierarchy)
+            {
+                Console.WriteLine("(the gender panel did not open: the player is left at the code panel; run again for a new attempt)");
+                return;
+            }
             var chosen = genders[args.Length > 3 && args[3] == "g" ? 0 : 1];
             Console.WriteLine("> choose " + chosen.name + ", then enter");
             chosen.selectgensiat();
