@@ -146,7 +146,7 @@ static class Program
             Console.WriteLine("> enter the code");
             codeForm.logincod();
             Play(1);
-            if (!genders[0].gameObject.activeInHierarchy)
+            if (!codeForm.select_gens.activeInHierarchy)
             {
                 Console.WriteLine("(the gender panel did not open: the player is left at the code panel; run again for a new attempt)");
                 return;
