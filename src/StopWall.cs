@@ -15,8 +15,8 @@ public class StopWall : MonoBehaviour
             if (other.name.Contains("Player"))
             {
                 stop = true;
+                charecter_move.instance.speedx = 5;
         }
-        charecter_move.instance.speedx = 5;
     }
 
     private void OnTriggerExit2D(Collider2D other)
@@ -24,7 +24,7 @@ public class StopWall : MonoBehaviour
         if (other.name.Contains("Player"))
         {
             stop = false;
+            charecter_move.instance.speedx = 6;
         }
-        charecter_move.instance.speedx = 6;
     }
 }

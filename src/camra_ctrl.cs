@@ -9,6 +9,7 @@ public class camra_ctrl : MonoBehaviour
     string noe;
     public static float x;
     public static float x1;
+    bool dely_on;
     // Use this for initialization
     void Start()
     {
@@ -25,13 +26,13 @@ public class camra_ctrl : MonoBehaviour
             {
                 x = 0;
                 transform.position = new Vector3(boobee.position.x + x1, transform.position.y, transform.position.z);
-                StartCoroutine(dely());
+                if (!dely_on) StartCoroutine(dely());
             }
             else if(charecter_move.jahat == "left" && x != 7)
             {
                 x1 = 0;
                 transform.position = new Vector3(boobee.position.x - x, transform.position.y, transform.position.z);
-                StartCoroutine(dely_R());
+                if (!dely_on) StartCoroutine(dely_R());
             }
         }
         catch
@@ -40,20 +41,29 @@ public class camra_ctrl : MonoBehaviour
         }
     }
 
+    void OnDisable()
+    {
+        dely_on = false;
+    }
+
     IEnumerator dely()
     {
+        dely_on = true;
         yield return new WaitForSeconds(1);
         if (x1 <= 7)
         {
             x1 += 0.1f;
         }
+        dely_on = false;
     }
     IEnumerator dely_R()
     {
+        dely_on = true;
         yield return new WaitForSeconds(1);
         if (x <= 7)
         {
             x += 0.1f;
         }
+        dely_on = false;
     }
 }

@@ -41,23 +41,11 @@ public class login_cod : MonoBehaviour
             StartCoroutine(del_nosend());
         }
 
-        if (timer_del.timeint > 0 || timer_del.timesec > 0)
+        else if (timer_del.timeint > 0 || timer_del.timesec > 0)
         {
             loading.SetActive(true);
             number_ = PlayerPrefs.GetString("number");
-            int safrht = PlayerPrefs.GetInt("numrnd",0);
-            if (cod.text == safrht.ToString())
-            {
-                select_gens.SetActive(true);
-            }
-            else
-            {
-                nosend.SetActive(true);
-
-                nos.SetActive(true);
-
-                StartCoroutine(del_nosend());
-            }
+            StartCoroutine(send_information(cod.text, number_));
 
         }
     }

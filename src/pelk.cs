@@ -14,6 +14,7 @@ public class pelk : MonoBehaviour
     private void OnEnable()
     {
          StartCoroutine(pelk_());
+         s = 1;
     }
     public void  tabe()
     {

@@ -83,8 +83,6 @@ public class registeruser : MonoBehaviour
         {
             print("no user");
 
-            PlayerPrefs.SetInt("checkregister", 1);
-
             StartCoroutine(registerus(numberuss, nameus, namecity, genss));
         }
         else if (items[0] == "")
@@ -127,6 +125,7 @@ public class registeruser : MonoBehaviour
         else if (www_register.text == "register;")
         {
             print("yes rgister");
+            PlayerPrefs.SetInt("checkregister", 1);
             StartCoroutine(showinformationuser());
         }
     }
@@ -148,12 +147,15 @@ public class registeruser : MonoBehaviour
 
         
 
-        ObscuredPrefs.SetInt("pil", Convert.ToInt32(getvaludata(items1[0], "coin")));
+        if (items1[0] != "")
+        {
+            ObscuredPrefs.SetInt("pil", Convert.ToInt32(getvaludata(items1[0], "coin")));
 
 
-        ObscuredPrefs.SetString("cup", getvaludata(items1[0], "cup"));
+            ObscuredPrefs.SetString("cup", getvaludata(items1[0], "cup"));
 
-        PlayerPrefs.SetInt("readinfo", 1);
+            PlayerPrefs.SetInt("readinfo", 1);
+        }
         StartCoroutine(showinformationuser());
     }
 

@@ -77,7 +77,7 @@ public class scrolrectscript : MonoBehaviour {
         if (Input.GetMouseButtonUp(0))
         {
             mousdown = false;
-            butondown = false;
+            butonup = false;
         }
         else
         {

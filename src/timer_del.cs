@@ -36,7 +36,7 @@ public class timer_del : MonoBehaviour {
             }
             else  if(timesec <=0)
             {
-                timesec = 60;
+                timesec = 59;
                 timeint -= 1;
                 StartCoroutine(delcod());
             }

@@ -77,10 +77,11 @@ public class updateinfo : MonoBehaviour {
     IEnumerator registerus(string number, string name, string coin, string cup, string city, string gens)
     {
         string url_st = "https://www.gameserver.example/user/userdowoom/upuserdow.php?namepos=";
+        bool click = btnclick;
 
         WWW www_register = new WWW(url_st + number + ";" + name + ";" + coin + ";" + cup + ";" + city + ";" + gens);
         yield return www_register;
-        if (btnclick)
+        if (click)
         {
             SceneManager.LoadScene(lev);
         }

@@ -106,10 +106,11 @@ public class AccountTests : EngineTest
         l.loginuser();
         Run(1.05f);
         c.cod.text = server.codes["09120000001"];
-        Run(150);
+        Run(148);
         Assert.Equal("0", c.GetComponentsInChildren<timer_del>()[0].time_int.text);
         Assert.Equal("30", c.GetComponentsInChildren<timer_del>()[0].time_sec.text);
         c.logincod();
+        Run(0.02f);
         Assert.True(c.select_gens.activeSelf);
     }
 
@@ -123,11 +124,17 @@ public class AccountTests : EngineTest
         Run(0.1f);
         c.cod.text = "1";
         c.logincod();
+        Run(0.02f);
         Assert.True(c.nos.activeSelf && !c.select_gens.activeSelf);
         Run(3.1f);
         Assert.False(c.nos.activeSelf);
+        c.cod.text = PlayerPrefs.GetInt("numrnd").ToString();
+        server.codes.Clear();
+        c.logincod();
+        Run(0.02f);
+        Assert.False(c.select_gens.activeSelf);
         var expired = c.GetComponentsInChildren<timer_del>()[0].panel_[0];
-        Run(177);
+        Run(175);
         Assert.False(expired.activeSelf);
         Run(3);
         Assert.True(expired.activeSelf && !l.entercod.activeSelf);
@@ -206,6 +213,7 @@ public class AccountTests : EngineTest
         Run(0.1f);
         Assert.Empty(server.users);
         Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+        PlayerPrefs.SetInt("day_", 0);
         u.updatinfouser();
         Run(0.1f);
         Assert.Equal("g", server.users["09122222222"].gens);

@@ -180,7 +180,7 @@ public class PlayTests : EngineTest
         Assert.True(back.transform.position.x > 5);
         float lead = cam.transform.position.x - player.transform.position.x;
         Run(0.5f);
-        Assert.True(cam.transform.position.x - player.transform.position.x > lead);
+        Assert.Equal(lead + 0.1f, cam.transform.position.x - player.transform.position.x, 3);
         player.walkrightup();
         Run(0.1f);
         Assert.Equal(0, player.Rb.velocity.x);

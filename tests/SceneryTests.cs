@@ -64,11 +64,11 @@ public class SceneryTests : EngineTest
         Assert.DoesNotContain(sunObj, Engine.Objects);
         Assert.True(ground.efect_colision.activeSelf);
         Assert.Equal("walk", walk.anim.state);
+        Assert.False(blink.p.activeSelf);
         Assert.True(finger.transform.position.x > 0.5f);
         Run(0.06f);
         Assert.True(finger.transform.position.x < 0.1f);
         Assert.Equal(10, crow.transform.position.x, 3);
-        Assert.False(blink.p.activeSelf);
         cheer.tashvigh.Play();
         ground.ghool.transform.position = new Vector3(1, 0, 0);
         Run(0.02f);

@@ -62,6 +62,8 @@ public class GameServer
                 codes[v[0]] = v[1];
                 Console.WriteLine("SMS to " + v[0] + ": " + v[1]);
                 return "0";
+            case "/sms/logincod.php":
+                return codes.TryGetValue(v[1], out var code) && code == v[0] ? "ha" : "";
             case "/sms/delcod.php":
                 codes.Remove(v[0]);
                 return "";
