@@ -34,6 +34,16 @@ public class AccountTests : EngineTest
         return l;
     }
 
+    static login_cod Sent(string number)
+    {
+        var l = Filled(number);
+        var c = Code(l);
+        Run(0.1f);
+        l.loginuser();
+        Run(0.1f);
+        return c;
+    }
+
     [Fact]
     public void Splash_fades_then_opens_login_or_the_menu_once_logged_in()
     {
@@ -100,11 +110,8 @@ public class AccountTests : EngineTest
     [Fact]
     public void The_code_that_was_sent_opens_the_gender_panel_while_time_is_left_even_in_the_last_minute()
     {
-        var l = Filled("09120000001");
-        var c = Code(l);
-        Run(0.1f);
-        l.loginuser();
-        Run(1.05f);
+        var c = Sent("09120000001");
+        Run(0.95f);
         c.cod.text = server.codes["09120000001"];
         Run(148);
         Assert.Equal("0", c.GetComponentsInChildren<timer_del>()[0].time_int.text);
@@ -117,11 +124,7 @@ public class AccountTests : EngineTest
     [Fact]
     public void A_wrong_code_shows_the_error_for_3_s_and_an_expired_code_swaps_the_panels()
     {
-        var l = Filled("09120000002");
-        var c = Code(l);
-        Run(0.1f);
-        l.loginuser();
-        Run(0.1f);
+        var c = Sent("09120000002");
         c.cod.text = "1";
         c.logincod();
         Run(0.02f);
@@ -137,7 +140,7 @@ public class AccountTests : EngineTest
         Run(175);
         Assert.False(expired.activeSelf);
         Run(3);
-        Assert.True(expired.activeSelf && !l.entercod.activeSelf);
+        Assert.True(expired.activeSelf && !c.gameObject.activeSelf);
         c.cod.text = PlayerPrefs.GetInt("numrnd").ToString();
         c.logincod();
         Assert.False(c.select_gens.activeSelf);
