@@ -27,8 +27,7 @@ public class follow_target : MonoBehaviour
             coinsound.Play();
             Instantiate(efect, transform.position, Quaternion.identity);
 
-            int p = 1;
-            p = ObscuredPrefs.GetInt("pil");
+            int p = ObscuredPrefs.GetInt("pil");
             ObscuredPrefs.SetInt("pil", p + 1);
             
             Destroy(gameObject);
