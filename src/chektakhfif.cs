@@ -36,7 +36,7 @@ public class chektakhfif : MonoBehaviour
     }
     public void copycod()
     {
-        GUIUtility.systemCopyBuffer = ((object)SystemInfo.deviceUniqueIdentifier).ToString();
+        GUIUtility.systemCopyBuffer = SystemInfo.deviceUniqueIdentifier;
     }
     // Update is called once per frame
     void Update()
