@@ -89,8 +89,7 @@ public class login : MonoBehaviour
 
     IEnumerator send_information(string number, int numrnd)
     {
-        string url_st = url;
-        WWW aswer_ = new WWW(url_st + number + ";" + numrnd+";");
+        WWW aswer_ = new WWW(url + number + ";" + numrnd+";");
         yield return aswer_;
         if (aswer_.text == "0")
         {

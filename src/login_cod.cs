@@ -54,9 +54,7 @@ public class login_cod : MonoBehaviour
     {
 
 
-        string url_st = url;
-
-        WWW aswer_ = new WWW(url_st + cod + ";" + number + ";");
+        WWW aswer_ = new WWW(url + cod + ";" + number + ";");
         yield return aswer_;
 
         if (aswer_.text == "ha")
