@@ -147,11 +147,11 @@ public class chektakhfif : MonoBehaviour
             sucsess[1].SetActive(false);
         }
     }
-    private string getvaludata(string date, string index)
+    private string getvaludata(string data, string key)
     {
-        string sp = date.Substring(date.IndexOf(index) + index.Length);
-        if (sp.Contains("/"))
-            sp = sp.Remove(sp.IndexOf("/"));
-        return sp;
+        string value = data.Substring(data.IndexOf(key) + key.Length);
+        if (value.Contains("/"))
+            value = value.Remove(value.IndexOf("/"));
+        return value;
     }
 }

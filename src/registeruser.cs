@@ -160,15 +160,15 @@ public class registeruser : MonoBehaviour
     }
 
 
-    string getvaludata(string date, string index)
+    string getvaludata(string data, string key)
     {
-        string b = date.Substring(date.IndexOf(index) + index.Length);
-        if (b.Contains("/"))
+        string value = data.Substring(data.IndexOf(key) + key.Length);
+        if (value.Contains("/"))
         {
-            b = b.Remove(b.IndexOf("/"));
+            value = value.Remove(value.IndexOf("/"));
         }
 
-        return b;
+        return value;
     }
 
     IEnumerator showinformationuser()
