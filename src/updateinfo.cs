@@ -1,9 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System;
-using System.Collections.Generic;
 using UnityEngine;
-using System.Collections;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using CodeStage.AntiCheat.ObscuredTypes;
