@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 1 to 8: splash, login, code, gender, profile, upload, purchase.</summary>
+/// <summary>Splash, login, code, gender, profile, upload, purchase.</summary>
 public class AccountTests : EngineTest
 {
     static login Login()

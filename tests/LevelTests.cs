@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 12 to 17: questions, coins, lives, the boss fight, the drag puzzle, the chest.</summary>
+/// <summary>Questions, coins, lives, the boss fight, the drag puzzle, the chest.</summary>
 public class LevelTests : EngineTest
 {
     static GameObject[] Clones(string name) => Engine.Objects.Where(g => g.name == name + "(Clone)").ToArray();

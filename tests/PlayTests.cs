@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 9 to 19: menus, walking, questions, coins, lives, the boss fight, puzzle, chest, text, scenery.</summary>
+/// <summary>Menus and navigation, walking and auto walk.</summary>
 public class PlayTests : EngineTest
 {
     [Fact]

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 18 and 19: Persian text, scenery and effects.</summary>
+/// <summary>Persian text, scenery and effects.</summary>
 public class SceneryTests : EngineTest
 {
     [Fact]
